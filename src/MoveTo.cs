@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.AI;
-using UnityEngine.UI;
 
 /// <summary>
 /// Enemy state machine that picks Idle, Patrol, Chase or Seek and feeds the chosen target to the
