@@ -318,8 +318,8 @@ public class MoveTo : MonoBehaviour
         target = waypoints[curWaypoint];
         target.position = waypoints[curWaypoint].transform.position;
         //If enemy reaches it's waypoint, it goes to the next
-        if (transform.position.x == waypoints[curWaypoint].transform.position.x &&
-            transform.position.z == waypoints[curWaypoint].transform.position.z)
+        if (Mathf.Abs(transform.position.x - waypoints[curWaypoint].transform.position.x) < 0.1f &&
+            Mathf.Abs(transform.position.z - waypoints[curWaypoint].transform.position.z) < 0.1f)
         {
             curWaypoint++;
         }
@@ -347,8 +347,8 @@ public class MoveTo : MonoBehaviour
         target = myMarker.transform;
         // On reaching the marker, spawns a small-enemy trigger, removes the marker and returns to
         // idle.
-        if (transform.position.x == myMarker.transform.position.x
-            && transform.position.z == myMarker.transform.position.z)
+        if (Mathf.Abs(transform.position.x - myMarker.transform.position.x) < 0.1f
+            && Mathf.Abs(transform.position.z - myMarker.transform.position.z) < 0.1f)
         {
             Instantiate(Resources.Load("Prefab/Small/Trigger_Small_Enemy"), transform.position, Quaternion.identity);
             Destroy(myMarker);

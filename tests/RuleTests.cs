@@ -97,7 +97,7 @@ public class RuleTests
         Play.Type("walk -3 0");
         for (int i = 0; i < 300 && GameObject.Find("Trigger_Small_Enemy(Clone)") == null; i++)
             Play.Type("frames 1");
-        Assert.Equal(markerX, GameObject.Find("Trigger_Small_Enemy(Clone)").transform.position.x);
+        Assert.InRange(GameObject.Find("Trigger_Small_Enemy(Clone)").transform.position.x, markerX - 0.1f, markerX + 0.1f);
         Assert.True(enemy.myMarker == null, "the marker stays");
         Play.Type("frames 1");
         Assert.Equal("Idle", enemy.StateName);
@@ -116,7 +116,7 @@ public class RuleTests
             wrapped = before == 2 && enemy.curWaypoint == 0;
         }
         Assert.True(wrapped, "no wrap to the first waypoint");
-        Assert.Equal(15, enemy.transform.position.x);
+        Assert.InRange(enemy.transform.position.x, 14.9f, 15);
     }
 
     [Theory]
