@@ -4,7 +4,7 @@ public static class ItemGen  {
 
     /// <summary>
     /// Builds an item from a fixed id table. Ids 0 to 4 are materials that start at 1. Ids 100 to
-    /// 102 are crafted items that start at 0. Any other id falls back to a rock with id 0.
+    /// 102 are crafted items that start at 0. Any other id falls back to a rock with id 2.
     /// </summary>
     public static Item CreateItem(int ItemID)
     {
@@ -63,7 +63,7 @@ public static class ItemGen  {
                 meshName = "Slingshot";
                 break;
             default:
-                ItemID = 0;
+                ItemID = 2;
                 name = "Rocks";
                 amount = 1;
                 icon = "Rock";

@@ -133,6 +133,6 @@ public class RuleTests
     public void UnknownItemIdGivesARock()
     {
         Item item = ItemGen.CreateItem(7);
-        Assert.Equal(new object[] { "Rocks", 0, 1, "Rock", "Rock" }, new object[] { item.Name, item.ID, item.Amount, item.Icon.name, item.MeshName });
+        Assert.Equal(new object[] { "Rocks", 2, 1, "Rock", "Rock" }, new object[] { item.Name, item.ID, item.Amount, item.Icon.name, item.MeshName });
     }
 }
