@@ -55,11 +55,11 @@ public class MoveTo : MonoBehaviour
         //rotation
         Vector3 dir = faceTarget - transform.position;
         float step = speed * Time.deltaTime;
-        var targetEulerAngle = Vector3.RotateTowards(transform.forward,dir, step, 0.0f);
-        Debug.DrawRay(transform.position, targetEulerAngle, Color.red);
+        var newDirection = Vector3.RotateTowards(transform.forward,dir, step, 0.0f);
+        Debug.DrawRay(transform.position, newDirection, Color.red);
         // The enemy always turns toward the player, whatever its state. speed caps the turn rate
         // in radians per second.
-        transform.rotation = Quaternion.LookRotation(targetEulerAngle);
+        transform.rotation = Quaternion.LookRotation(newDirection);
         
 
         //First Mechanic
