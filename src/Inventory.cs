@@ -293,25 +293,11 @@ public class Inventory : MonoBehaviour {
                 {
                     if (inv[0].Amount >= 1)
                     {
-                        bool check = false;
-                        //use slingshot
-                        if (GUI.Button(new Rect(3.92f * rw, 5.25f * rh, 1 * rw, 0.5f * rh), "Use"))
-                        {
-                            check = true;//need to click the fire on sling
+                        //use slingshot: the shot is fired by a left click in the game
+                        GUI.Button(new Rect(3.92f * rw, 5.25f * rh, 1 * rw, 0.5f * rh), "Use");
 
-                        }
-                        int test = 1;
-
-                        check = test == 1;
-
-                        if (test == 1)
-                        {
-                            //Check sling is on
-                            GUI.Box(new Rect(0.5f * rw, 4 * rh, 4.75f * rw, 0.75f * rh), "Left Click to Use in Game");
-                        }
-
-                        if (!sling)
-                            check = false;
+                        //Check sling is on
+                        GUI.Box(new Rect(0.5f * rw, 4 * rh, 4.75f * rw, 0.75f * rh), "Left Click to Use in Game");
                     }
 
                 }
