@@ -3,13 +3,13 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test for each job of ../shared/JOBS.md. Screen points are on the 1600 x 900 screen, where a
-/// grid cell of the menu and the panel is 100 x 100 pixels.
+/// One test for each thing the game does for its player. Screen points are on the 1600 x 900
+/// screen, where a grid cell of the menu and the panel is 100 x 100 pixels.
 /// </summary>
 public class JobTests
 {
     [Fact]
-    public void J1_MenuStartsTheGameOrQuits()
+    public void MenuStartsTheGameOrQuits()
     {
         Play.Scene(0, "click 300 750", "frames 1");
         Assert.NotNull(GameObject.Find("Player"));
@@ -20,7 +20,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_PanelPausesTheGameAndClosesOnItsDefaultPage()
+    public void PanelPausesTheGameAndClosesOnItsDefaultPage()
     {
         Play.Scene(1, "walk 3 0", "frames 20", "walk 0 0", "key C", "frames 1");
         Inventory inventory = Play.Inventory;
@@ -42,7 +42,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J3_HotbarShowsTheMaterialsAndTheirAmounts()
+    public void HotbarShowsTheMaterialsAndTheirAmounts()
     {
         Play.Scene(1, "give 2 4", "frames 1");
         string[] icons = { "Stick", "Vine", "Rock", "Log", "Grass" };
@@ -54,7 +54,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J4_FireIsCraftedAndPlacedWhereThePanelOpened()
+    public void FireIsCraftedAndPlacedWhereThePanelOpened()
     {
         Play.Scene(1, "give 0 3", "give 2 2", "give 4 1", "walk 3 0", "frames 20", "walk 0 0",
             "key C", "frames 1", "click 80 530", "frames 1", "click 440 620", "frames 1");
@@ -68,7 +68,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J5_BridgeIsCraftedAndBuildsTheGapBesideThePlayer()
+    public void BridgeIsCraftedAndBuildsTheGapBesideThePlayer()
     {
         Play.Scene(1, "give 1 4", "give 2 5", "give 3 2", "walk 0 -3", "frames 60", "walk 0 0",
             "key C", "frames 1", "click 80 630", "frames 1", "click 440 620", "frames 1");
@@ -82,7 +82,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_SlingshotIsCraftedAndShootsAStickAsAMark()
+    public void SlingshotIsCraftedAndShootsAStickAsAMark()
     {
         Play.Scene(1, "give 0 4", "give 1 2", "give 2 1", "key C", "frames 1", "click 80 730", "frames 1",
             "click 440 620", "frames 2");
@@ -95,7 +95,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J7_EnemyIdlesFacingThePlayerThenPatrols()
+    public void EnemyIdlesFacingThePlayerThenPatrols()
     {
         Play.Scene(1, "frames 170");
         MoveTo enemy = Play.Enemy;
@@ -113,14 +113,14 @@ public class JobTests
     [InlineData(1, "Quiet")]
     [InlineData(3, "Medium")]
     [InlineData(6, "Loud")]
-    public void J8_PlayerNoiseFollowsItsSpeed(int speed, string loudness)
+    public void PlayerNoiseFollowsItsSpeed(int speed, string loudness)
     {
         Play.Scene(1, $"walk 0 {-speed}", "frames 2");
         Assert.Equal(loudness, GameObject.Find("Player").GetComponentInChildren<MakePing>().Loudness);
     }
 
     [Fact]
-    public void J9_CatalogueGivesEachItemWithItsIcon()
+    public void CatalogueGivesEachItemWithItsIcon()
     {
         Play.Scene(1);
         Inventory inventory = Play.Inventory;
